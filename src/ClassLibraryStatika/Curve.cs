@@ -224,7 +224,7 @@ namespace ClassLibraryStatika
             tw = new StreamWriter(fName, false);
             tw.WriteLine(soucastJe2D.ToString());
 
-            int pocSegmentu = length;
+            int pocSegmentu = Length;
             tw.WriteLine(pocSegmentu.ToString());
             for (int i = 0; i < pocSegmentu; i++)
             {

@@ -28,7 +28,7 @@ namespace ClassLibraryStatika
   
         public Profile() { }
 
-        public Profile(Tvar tv, int p1, int p2, bool rov, bool neurcitaRov, int p3, int p4, int vr)
+        public Profile(Tvar tv, int p1, int p2, bool rov, bool neurcitaRov, int p3, int p4, int vr = 0)
         {
             tvar = tv; a1 = p1; b1 = p2; a2 = p3; b2 = p4; r = vr; rovnost = rov; neurcitaRovnost = neurcitaRov;
         }
