@@ -547,7 +547,7 @@ namespace ClassLibraryStatika
                 pos += 1;
                 if (pos < deleni.Count)
                 {
-                    while (deleni[pos].GetTyp == BodDel.Typ.Zlom && curve.GetSila(i).tParam > deleni[pos].T)
+                    while (deleni[pos].GetTyp != BodDel.Typ.Zlom && curve.GetSila(i).tParam > deleni[pos].T)
                     {
                         pos += 1;
                     }
@@ -571,7 +571,7 @@ namespace ClassLibraryStatika
                 pos += 1;
                 if (pos < deleni.Count)
                 {
-                    while (deleni[pos].GetTyp == BodDel.Typ.Zlom && vazSily[i].tParam > deleni[pos].T)
+                    while (deleni[pos].GetTyp != BodDel.Typ.Zlom && vazSily[i].tParam > deleni[pos].T)
                     {
                         pos += 1;
                     }
@@ -600,7 +600,7 @@ namespace ClassLibraryStatika
 
                 
                 float deltaA = (float)((float)(profTemp.a2) - profTemp.a1);
-                float deltaB = (float)((float)(profTemp.b1) - profTemp.b2);
+                float deltaB = (float)((float)(profTemp.b2) - profTemp.b1);
                 float maxT;
                 if (deleni[i + 1].GetTyp == BodDel.Typ.Zlom)
                 {

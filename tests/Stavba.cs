@@ -1,5 +1,8 @@
 using System.Drawing;
 
+// libgdiplus pod Mono neni bezpecne kreslit z vice vlaken najednou
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ClassLibraryStatika.Tests
 {
     // kresli soucast v Graf2D stejne jako okno programu: SetStav a Click v logickych souradnicich
@@ -43,9 +46,11 @@ namespace ClassLibraryStatika.Tests
             Klik(x, y);
             return this;
         }
-        public Rozbor Rozbor(Graphics g)
+        // rozbor kresli nObr pasu vysokych 100 pixelu
+        public Rozbor Rozbor(Bitmap obraz, int nObr)
         {
-            return new Rozbor(new Vec2D(1000, 500), new Vec2D(200, 100), g, Krivka, Krivka.SoucastJe2D, Graf.Rovina, 2);
+            return new Rozbor(new Vec2D(obraz.Width, obraz.Height), new Vec2D(200, 100), Graphics.FromImage(obraz),
+                Krivka, Krivka.SoucastJe2D, Graf.Rovina, nObr);
         }
     }
 }
