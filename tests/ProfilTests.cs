@@ -48,5 +48,25 @@ namespace ClassLibraryStatika.Tests
             Profile nic = new Profile(Profile.Tvar.NA, 10, 20, true, false, 10, 20);
             Assert.Equal(1000f, nic.CalcS(0));
         }
+
+        [Fact]
+        public void RozdelenyZuzenyUsekDrziRozmerZacatkuAKonce()
+        {
+            Stavba s = new Stavba().Cara(0, 0, 100, 0);
+            s.Klik(50, 0);
+            s.Graf.Profil.a1 = 10;
+            s.Graf.Profil.a2 = 30;
+            s.Graf.Profil.Rovnost = false;
+            s.Graf.AplikujProfil();
+            s.Graf.Escape();
+            s.Graf.SetStav = 1;
+            s.Klik(50, 0);
+
+            Assert.Equal(3, s.Krivka.Length);
+            Assert.Equal(10f, s.Krivka.GetProfil(1).a1);
+            Assert.Equal(10f, s.Krivka.GetProfil(1).a2);
+            Assert.Equal(30f, s.Krivka.GetProfil(2).a1);
+            Assert.Equal(30f, s.Krivka.GetProfil(2).a2);
+        }
     }
 }

@@ -32,7 +32,7 @@ public class Segment {
             profile.SetProfileLeft(prof);
         }
         public void ProfilReight(Profile prof) {
-            profile.SetProfileLeft(prof);
+            profile.SetProfileReight(prof);
         }
 
         public bool JeOznacenBod {
