@@ -63,22 +63,11 @@ namespace ClassLibraryStatika.Tests
             Assert.Equal(5000f, mo.Hodnota);
         }
 
-        static void Okotuj(Stavba s, int stav, float hodnota, float ax, float ay, float bx, float by, float mx, float my)
-        {
-            s.Graf.SetStav = stav;
-            s.Klik(ax, ay);
-            s.Klik(bx, by);
-            Assert.True(s.Graf.NactiHodnotuKoty);
-            s.Graf.HodnotaKoty = hodnota;
-            s.Graf.NactiHodnotuKoty = false;
-            s.Klik(mx, my);
-        }
-
         [Fact]
         public void KotaVOsePosouvaBodAKotovaCaraSeTaha()
         {
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 100, 50);
-            Okotuj(s, 7, 120, 0, 0, 100, 0, 50, -20);
+            s.Kota(7, 120, 0, 0, 100, 0, 50, -20);
 
             Assert.Equal(1, s.Krivka.PocKot);
             Kota kota = s.Krivka.GetKota(0);
@@ -99,7 +88,7 @@ namespace ClassLibraryStatika.Tests
         public void KotaVOseSeZapornymSmeremPosouvaBodZpet()
         {
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 50, 50);
-            Okotuj(s, 7, 30, 100, 0, 50, 50, 75, 70);
+            s.Kota(7, 30, 100, 0, 50, 50, 75, 70);
             BodJe(s.Krivka, 2, 70, 50);
         }
 
@@ -107,11 +96,11 @@ namespace ClassLibraryStatika.Tests
         public void KotaDelkyAKotaVOseDopocitajiDruhouSouradnici()
         {
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 100, 40);
-            Okotuj(s, 8, 50, 100, 0, 100, 40, 60, 20);
+            s.Kota(8, 50, 100, 0, 100, 40, 60, 20);
             Assert.Equal(Kota.Typ.D, s.Krivka.GetKota(0).typ);
             BodJe(s.Krivka, 2, 100, 40);
 
-            Okotuj(s, 7, 40, 100, 0, 100, 40, 140, 20);
+            s.Kota(7, 40, 100, 0, 100, 40, 140, 20);
             Assert.Equal(2, s.Krivka.GetKota(1).IOsy);
             BodJe(s.Krivka, 2, 130, 40);
         }
@@ -120,7 +109,7 @@ namespace ClassLibraryStatika.Tests
         public void TahaBodSeSkupinouKoty()
         {
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 150, 50);
-            Okotuj(s, 7, 50, 100, 0, 150, 50, 125, 80);
+            s.Kota(7, 50, 100, 0, 150, 50, 125, 80);
 
             s.Graf.MouseDown(s.Bod(150, 50));
             s.Graf.MouseMove(s.Bod(160, 60));

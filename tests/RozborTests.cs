@@ -5,7 +5,6 @@ namespace ClassLibraryStatika.Tests
 {
     public class RozborTests
     {
-
         [Fact]
         public void ReakceRovinneKonzoly()
         {

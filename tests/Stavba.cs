@@ -1,7 +1,8 @@
 using System.Drawing;
+using Xunit;
 
 // libgdiplus pod Mono neni bezpecne kreslit z vice vlaken najednou
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ClassLibraryStatika.Tests
 {
@@ -44,6 +45,18 @@ namespace ClassLibraryStatika.Tests
             Graf.SetStavSily(hodnota);
             Graf.SetStav = 6;
             Klik(x, y);
+            return this;
+        }
+        // kota mezi dvema body; hodnotu dava dialog okna, dalsi klik ji umisti
+        public Stavba Kota(int stav, float hodnota, float ax, float ay, float bx, float by, float mx, float my)
+        {
+            Graf.SetStav = stav;
+            Klik(ax, ay);
+            Klik(bx, by);
+            Assert.True(Graf.NactiHodnotuKoty);
+            Graf.HodnotaKoty = hodnota;
+            Graf.NactiHodnotuKoty = false;
+            Klik(mx, my);
             return this;
         }
         // rozbor kresli nObr pasu vysokych 100 pixelu

@@ -10,12 +10,7 @@ namespace ClassLibraryStatika.Tests
         {
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 100, 50)
                 .Vazba(Vazba.Typ.Vetknuti, 0, 0).Sila(Sila.Typ.F, 200, 100, 50).Sila(Sila.Typ.Mo, 2, 50, 0);
-            s.Graf.SetStav = 7;
-            s.Klik(100, 0);
-            s.Klik(100, 50);
-            s.Graf.HodnotaKoty = 60;
-            s.Graf.NactiHodnotuKoty = false;
-            s.Klik(130, 25);
+            s.Kota(7, 60, 100, 0, 100, 50, 130, 25);
             s.Graf.SetStav = 1;
             s.Klik(50, 0);
             string soubor = Path.GetTempFileName();
