@@ -206,6 +206,9 @@ namespace ClassLibraryStatika
                             }
                         case Vazba.Typ.PosuvnaRotacni:
                             {
+                                soucVazbyF++;
+
+                                name = curve.GetVazba(i).Name + ":Fn";
                                 vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
 
                                 break;
@@ -279,6 +282,8 @@ namespace ClassLibraryStatika
                             }
                         case Vazba.Typ.PosuvnaRotacni:
                             {
+                                soucVazbyF++;
+
                                 name = curve.GetVazba(i).Name + ":Fn";
                                 vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
 

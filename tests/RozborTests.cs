@@ -44,6 +44,9 @@ namespace ClassLibraryStatika.Tests
 
             Stavba prostor = new Stavba(false, 2).Cara(0, 0, 100, 0).Vazba(Vazba.Typ.Rotacni, 0, 0);
             Assert.False(prostor.Rozbor(new Bitmap(1000, 200), 2).StatickyUrcite());
+
+            Stavba valecek = new Stavba().Cara(0, 0, 100, 0).Vazba(Vazba.Typ.Rotacni, 0, 0).Vazba(Vazba.Typ.PosuvnaRotacni, 100, 0);
+            Assert.True(valecek.Rozbor(new Bitmap(1000, 200), 2).StatickyUrcite());
         }
 
         [Fact]

@@ -237,6 +237,7 @@ namespace ClassLibraryStatika
 								new Point(orig.X - 12, orig.Y + 24)
 							};
 							graphic.DrawImage(img, points);
+							graphic.DrawString(vazba.Name, font, brush, orig.X + 12, orig.Y + 12);
 							break;
 						}
 						case Vazba.Typ.Vetknuti:
