@@ -1420,12 +1420,12 @@ namespace ClassLibraryStatika
 
                     if (smerek.Norm() > 0)
                     {
-                        smerek = zvyrazneniSil * smerek / smerek.Norm();
+                        smerek = Math.Sign(sila.Hodnota) * zvyrazneniSil * smerek / smerek.Norm();
                         smerek2 = new Vec2D(baze2.ToVec2D(rovina));
                         smerek2 = zvyrazneniSil * smerek2 / smerek2.Norm();
 
                            
-                        delkaA = (float)Math.Sqrt(sila.Hodnota) / 2;
+                        delkaA = (float)Math.Sqrt(Math.Abs(sila.Hodnota)) / 2;
                         A = Vec2DToPoint(sila.R.ToVec2D(rovina) + (2 * delkaA) * smerek);
                         B = Vec2DToPoint(sila.R.ToVec2D(rovina) - (2 * delkaA) * smerek);
 
@@ -1455,10 +1455,10 @@ namespace ClassLibraryStatika
                     if (smerP.Norm() > 0)
                     {
                         smerP = zvyrazneniSil * smerP / smerP.Norm();
-                        kolk = new Vec2D(-smerP.y, smerP.x);
+                        kolk = Math.Sign(sila.Hodnota) * new Vec2D(-smerP.y, smerP.x);
                         
 
-                        delkaB = (float)Math.Sqrt(sila.Hodnota) / 2 ;
+                        delkaB = (float)Math.Sqrt(Math.Abs(sila.Hodnota)) / 2 ;
                         A = Vec2DToPoint(sila.R.ToVec2D(rovina) + 2* delkaB * kolk);
                         B = Vec2DToPoint(sila.R.ToVec2D(rovina) - 2* delkaB * kolk);
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using Xunit;
 
 namespace ClassLibraryStatika.Tests
@@ -61,6 +62,26 @@ namespace ClassLibraryStatika.Tests
             s.Klik(100, 0);
             s.Graf.SetStavSily(5f);
             Assert.Equal(5000f, mo.Hodnota);
+
+            // zaporna hodnota otoci smer vsech oznacenych
+            s.Klik(100, 50);
+            s.Graf.SetStavSily(-4f);
+            Assert.Equal(1f, f.Smer.y);
+            Assert.Equal(-1f, mo.Smer.z);
+            Assert.Equal(4000f, mo.Hodnota);
+        }
+
+        [Fact]
+        public void ZapornyMomentSeKresliOpacne()
+        {
+            Stavba s = new Stavba().Cara(0, 0, 0, 20, 100, 20).Sila(Sila.Typ.Mo, -2, 55, 20).Sila(Sila.Typ.Mk, -3, 25, 20);
+            s.Graf.Paint();
+            // kladny moment ma hacek vlevo nahore, zaporny vpravo
+            foreach (float x in new float[] { 55, 25 })
+            {
+                Assert.True(Stavba.NadBodem(s.Obraz, s.Bod(x, 20), 1) > 0);
+                Assert.Equal(0, Stavba.NadBodem(s.Obraz, s.Bod(x, 20), -1));
+            }
         }
 
         [Fact]
@@ -82,6 +103,14 @@ namespace ClassLibraryStatika.Tests
             s.Graf.MouseMove(s.Bod(60, -30));
             s.Graf.MouseUp(s.Bod(60, -30));
             Assert.Equal(-30f, kota.Posun);
+
+            // oznacena kota neni oznaceny usek, ktery by se rozdelil, a zrusi se s vyberem
+            Assert.True(kota.Oznacena);
+            s.Graf.SetStav = 1;
+            Assert.Equal(3, s.Krivka.Length);
+            s.Graf.Escape();
+            s.Graf.Delete();
+            Assert.Equal(1, s.Krivka.PocKot);
         }
 
         [Fact]
@@ -116,6 +145,68 @@ namespace ClassLibraryStatika.Tests
             s.Graf.MouseUp(s.Bod(160, 60));
             BodJe(s.Krivka, 1, 110, 0);
             BodJe(s.Krivka, 2, 160, 60);
+        }
+
+        static void Tah(Stavba s, float x, float y, float nx, float ny)
+        {
+            s.Graf.MouseDown(s.Bod(x, y));
+            s.Graf.MouseMove(s.Bod(nx, ny));
+            s.Graf.MouseUp(s.Bod(nx, ny));
+        }
+
+        [Fact]
+        public void RetezKotDrziSkupinuAZanikneSeSmazanymBodem()
+        {
+            Stavba s = new Stavba().Cara(0, 0, 20, 0, 40, 30, 60, 0, 80, 30, 100, 0)
+                .Kota(7, 20, 80, 30, 100, 0, 90, -20).Kota(7, 20, 20, 0, 40, 30, 30, -20).Kota(7, 20, 40, 30, 60, 0, 50, -20);
+            Tah(s, 20, 0, 25, 0);
+            BodJe(s.Krivka, 2, 45, 30);
+            BodJe(s.Krivka, 3, 65, 0);
+            BodJe(s.Krivka, 4, 80, 30);
+
+            string soubor = Path.GetTempFileName();
+            s.Graf.Save(soubor);
+
+            // se smazanym bodem 2 zaniknou obe jeho koty i jejich skupina
+            s.Graf.Escape();
+            s.Klik(45, 30);
+            s.Graf.Delete();
+            Assert.Equal(1, s.Krivka.PocKot);
+            Tah(s, 25, 0, 20, 0);
+            BodJe(s.Krivka, 1, 20, 0);
+            BodJe(s.Krivka, 2, 65, 0);
+
+            // nactena soucast slozi skupinu znovu z kot
+            s.Graf.Load(soubor);
+            File.Delete(soubor);
+            Tah(s, 25, 0, 20, 0);
+            BodJe(s.Krivka, 3, 60, 0);
+        }
+
+        [Fact]
+        public void OdkazyNaBodySledujiPridaniAOdebraniBodu()
+        {
+            Stavba s = new Stavba().Cara(0, 0, 100, 0, 100, 50).Vazba(Vazba.Typ.Podpora, 75, 0)
+                .Sila(Sila.Typ.F, 100, 50, 0).Sila(Sila.Typ.F, 100, 100, 25).Kota(7, 50, 100, 0, 100, 50, 130, 25);
+            Vazba vazba = s.Krivka.GetVazba(0);
+            Sila f1 = s.Krivka.GetSila(0), f2 = s.Krivka.GetSila(1);
+            Kota kota = s.Krivka.GetKota(0);
+            s.Cara(0, 0, -50, 0);
+            Assert.Equal(new[] { 1, 1, 2, 2, 3 }, new[] { vazba.refBod, f1.refBod, f2.refBod, kota.A, kota.B });
+
+            // vnitrni bod: podpora na nasledujicim useku zustane na miste
+            s.Klik(0, 0);
+            s.Graf.Delete();
+            Assert.Equal(75f, vazba.R.x, 3);
+            Assert.Equal(50f, f1.R.x, 3);
+
+            // prvni bod: podpora z odebraneho useku prejde na novy prvni bod
+            s.Klik(-50, 0);
+            s.Graf.Delete();
+            Assert.Equal(2, s.Krivka.Length);
+            Assert.Equal(100f, vazba.R.x, 3);
+            Assert.Equal(0f, vazba.R.y, 3);
+            Assert.Equal(25f, f2.R.y, 3);
         }
 
         [Fact]

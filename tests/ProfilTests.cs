@@ -29,8 +29,8 @@ namespace ClassLibraryStatika.Tests
             Profile kruh = new Profile(Profile.Tvar.kruh, 10, 0, true, false, 10, 0);
             Assert.Equal(100 * Math.PI, kruh.CalcS(0.3f), 3);
             Assert.Equal(75 * Math.PI, kruh.CalcSmik(0.3f, 2), 3);
-            Assert.Equal(1000 * Math.PI / 32, kruh.CalcWo(0.3f, 2), 3);
-            Assert.Equal(1000 * Math.PI / 16, kruh.CalcWk(0.3f, 1), 3);
+            Assert.Equal(1000 * Math.PI / 4, kruh.CalcWo(0.3f, 2), 3);
+            Assert.Equal(1000 * Math.PI / 2, kruh.CalcWk(0.3f, 1), 3);
 
             Profile ctverec = new Profile(Profile.Tvar.ctverec, 10, 0, false, false, 30, 0);
             Assert.Equal(400f, ctverec.CalcS(0.5f), 3);

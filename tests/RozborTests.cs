@@ -130,6 +130,19 @@ namespace ClassLibraryStatika.Tests
         }
 
         [Fact]
+        public void ZapornyMomentSeKresliOpacne()
+        {
+            Bitmap obraz = Prubehy(new Stavba().Cara(0, 0, 100, 0).Vazba(Vazba.Typ.Vetknuti, 0, 0)
+                .Sila(Sila.Typ.Mo, -100, 55, 0).Sila(Sila.Typ.Mk, -100, 25, 0));
+            // v pasu 0 ma zaporny moment hacek vpravo nahore, kladny by ho mel vlevo
+            foreach (int x in new[] { 55, 25 })
+            {
+                Assert.True(Stavba.NadBodem(obraz, new Point((x + 12) * 5, 50), 1) > 0);
+                Assert.Equal(0, Stavba.NadBodem(obraz, new Point((x + 12) * 5, 50), -1));
+            }
+        }
+
+        [Fact]
         public void UzsiSeProfilDeleniSlediZuzeniVObouRozmerech()
         {
             Stavba s = ProstyNosnik();

@@ -59,6 +59,15 @@ namespace ClassLibraryStatika.Tests
             Klik(mx, my);
             return this;
         }
+        // pocet cernych pixelu vlevo (strana -1) nebo vpravo (1) nad bodem p, kam symbol momentu kresli hacek sipky
+        public static int NadBodem(Bitmap obraz, Point p, int strana)
+        {
+            int pocet = 0;
+            for (int x = 3; x <= 20; x++)
+                for (int y = 10; y <= 28; y++)
+                    if (obraz.GetPixel(p.X + strana * x, p.Y - y).ToArgb() == Color.Black.ToArgb()) pocet++;
+            return pocet;
+        }
         // rozbor kresli nObr pasu vysokych 100 pixelu
         public Rozbor Rozbor(Bitmap obraz, int nObr)
         {

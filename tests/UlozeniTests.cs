@@ -13,6 +13,9 @@ namespace ClassLibraryStatika.Tests
             s.Kota(7, 60, 100, 0, 100, 50, 130, 25);
             s.Graf.SetStav = 1;
             s.Klik(50, 0);
+            s.Klik(25, 0);
+            s.Graf.Profil.a1 = 12.5f;
+            s.Graf.AplikujProfil();
             string soubor = Path.GetTempFileName();
             s.Graf.Save(soubor);
 
@@ -28,6 +31,7 @@ namespace ClassLibraryStatika.Tests
                 Assert.Equal(a.GetProfil(i).a1, b.GetProfil(i).a1);
             }
             Assert.Equal(60f, b.GetDot(3).y);
+            Assert.Equal(12.5f, b.GetProfil(1).a1);
             Assert.Equal(Vazba.Typ.Vetknuti, b.GetVazba(0).typ);
             Assert.Equal("A", b.GetVazba(0).Name);
             Assert.Equal(2, b.PocSil);

@@ -17,6 +17,7 @@ namespace ClassLibraryStatika
 
         private int oznacenychBodu;
         private int oznacenychUsecek;
+        private int oznacenychKot;
         private int oznacenychVazeb;
         private int oznacenychSil;
 
@@ -81,11 +82,11 @@ namespace ClassLibraryStatika
                     default:
                         {tvar = Profile.Tvar.NA; break; }
                 }
-                int a1 = Int32.Parse(streamReader.ReadLine());
-                int b1 = Int32.Parse(streamReader.ReadLine());
-                int a2 = Int32.Parse(streamReader.ReadLine());
-                int b2 = Int32.Parse(streamReader.ReadLine());
-                int r = Int32.Parse(streamReader.ReadLine());
+                float a1 = float.Parse(streamReader.ReadLine());
+                float b1 = float.Parse(streamReader.ReadLine());
+                float a2 = float.Parse(streamReader.ReadLine());
+                float b2 = float.Parse(streamReader.ReadLine());
+                float r = float.Parse(streamReader.ReadLine());
                 bool rovnost = Boolean.Parse(streamReader.ReadLine());
                 bool neurcitaRovnost = Boolean.Parse(streamReader.ReadLine());
                 Profile profil = new Profile(tvar, a1, b1, rovnost, neurcitaRovnost, a2, b2, r);
@@ -552,7 +553,7 @@ namespace ClassLibraryStatika
                     if (koty[skIndx].Oznacena)
                     {
                         koty[skIndx].Oznacena = false;
-                        oznacenychUsecek--;
+                        oznacenychKot--;
 
                     }
                     else
@@ -561,7 +562,7 @@ namespace ClassLibraryStatika
                         { kota.Oznacena = false; }
 
                         koty[skIndx].Oznacena = true;
-                        oznacenychUsecek = 1;
+                        oznacenychKot = 1;
                     }
                 }
             }
@@ -1105,6 +1106,12 @@ namespace ClassLibraryStatika
                     segments.First().JeOznacenaUsecka = false;
                     segments.First().Profil = profil;
                     segments.Insert(0, new Segment(vec3D, soucastJe2D));
+                    foreach (Vazba vazba in vazby)
+                    { vazba.refBod++; }
+                    foreach (Sila sila in sily)
+                    { sila.refBod++; }
+                    foreach (Kota kota in koty)
+                    { kota.A++; kota.B++; }
                 }
             }
         }
@@ -1481,7 +1488,7 @@ namespace ClassLibraryStatika
             ABvec = new Vec2D(segments[A].Dot.ToVec2D(rovina), segments[B].Dot.ToVec2D(rovina));
             pomD1 = segments[A].skupina[sourOsa];
             pomD2 = segments[B].skupina[sourOsa];
-            switch (pomD1 + pomD2)
+            switch (Math.Sign(pomD1) + Math.Sign(pomD2))
             {
                 case 0:          //nulová skupina, přiřadí se společná nová skupina
                     {
@@ -1725,7 +1732,9 @@ namespace ClassLibraryStatika
                 {
                     foreach (Vazba vazba in vazby)
                     {
-                        if (vazba.refBod >= i)
+                        if (vazba.refBod == i)
+                        { vazba.delka = i > 0 ? vazba.delka + Delka(i) : 0.0f; }
+                        if (vazba.refBod >= i && vazba.refBod > 0)
                         { vazba.refBod--; }
                     }
                     for (int j = 0; j < sily.Count; j++)
@@ -1739,7 +1748,7 @@ namespace ClassLibraryStatika
                         {
                             if (sily[j].refBod == i - 1)
                             { sily[j].tParam = sily[j].tParam * Delka(i) / (Delka(i) + Delka(i + 1)); }
-                            if (sily[j].refBod == i)
+                            if (sily[j].refBod == i && i > 0)
                             {
                                 sily[j].tParam = (Delka(i) + sily[j].tParam * Delka(i + 1)) /
                                                     (Delka(i) + Delka(i + 1));
@@ -1756,9 +1765,11 @@ namespace ClassLibraryStatika
                     {
                         if (koty[j].A == i || koty[j].B == i)
                         {
+                            int druhyBod = koty[j].A + koty[j].B - i;     //zbyvajici bod koty (body za bodem i se posunuly)
+                            int skupina = segments[druhyBod > i ? druhyBod - 1 : druhyBod].skupina[koty[j].IOsy];
                             for (int k = 0; k < segments.Count; k++)
                             {
-                                if (segments[k].skupina[koty[j].IOsy] == k)
+                                if (koty[j].typ == Kota.Typ.Osa && segments[k].skupina[koty[j].IOsy] == skupina)
                                 { segments[k].skupina[koty[j].IOsy] = 0; }
                             }
                             koty.RemoveAt(j);
@@ -1813,7 +1824,7 @@ namespace ClassLibraryStatika
                                 sk2 = segments[B].skupina[iOsa];
                                 if (!(sk1 == sk2 && sk1 + sk2 > 0))
                                 {
-                                    switch (sk1 + sk2)
+                                    switch (Math.Sign(sk1) + Math.Sign(sk2))
                                     {
                                         case 0:
                                             {
@@ -1985,14 +1996,13 @@ namespace ClassLibraryStatika
                     if (inhodnota < 0)
                     {
                         sila.Smer = -1.0f * sila.Smer;
-                        inhodnota = -inhodnota;
                     }
-                    if (inhodnota > 0)
+                    if (inhodnota != 0)
                     {
                         if (sila.typ == Sila.Typ.F)
-                            sila.Hodnota = inhodnota;
+                            sila.Hodnota = Math.Abs(inhodnota);
                         else
-                            sila.Hodnota = inhodnota * 1000;
+                            sila.Hodnota = Math.Abs(inhodnota) * 1000;
                     }
                 }
             }
@@ -2133,6 +2143,9 @@ namespace ClassLibraryStatika
             foreach(Sila sila in sily)
             { sila.Oznacena = false; }
 
+            foreach(Kota kota in koty)
+            { kota.Oznacena = false; }
+            oznacenychKot = 0;
         }
         //SilyRename
         public void SilyRename()

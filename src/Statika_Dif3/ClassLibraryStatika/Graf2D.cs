@@ -194,6 +194,7 @@ namespace ClassLibraryStatika
 								new Point(orig.X - 12, orig.Y + 24)
 							};
 							graphic.DrawImage(img, points);
+							img.Dispose();
 							graphic.DrawString(vazba.Name, font, brush, orig.X + 12, orig.Y + 12);
 							break;
 						}
@@ -205,6 +206,7 @@ namespace ClassLibraryStatika
 								new Point(orig.X - 12, orig.Y + 22)
 							};
 							graphic.DrawImage(img, points);
+							img.Dispose();
 							graphic.DrawString(vazba.Name, font, brush, orig.X + 12, orig.Y + 12);
 							break;
 						}
@@ -226,6 +228,7 @@ namespace ClassLibraryStatika
 														new Point(orig.X + 12, orig.Y),
 														new Point(orig.X - 12, orig.Y + 24)};
 							graphic.DrawImage(img, points);
+							img.Dispose();
 							graphic.DrawString(vazba.Name, font, brush, orig.X + 6, orig.Y + 6);
 							break;
 						}
@@ -237,6 +240,7 @@ namespace ClassLibraryStatika
 								new Point(orig.X - 12, orig.Y + 24)
 							};
 							graphic.DrawImage(img, points);
+							img.Dispose();
 							graphic.DrawString(vazba.Name, font, brush, orig.X + 12, orig.Y + 12);
 							break;
 						}
@@ -256,6 +260,7 @@ namespace ClassLibraryStatika
 							else points = new Point[] { new Point(orig.X, orig.Y - 13), new Point(orig.X + 6, orig.Y - 13), new Point(orig.X, orig.Y + 13) };
 							Image img = Image.FromFile("Img085Vetknuti.bmp");
 							graphic.DrawImage(img, points);
+							img.Dispose();
 							graphic.DrawString(vazba.Name, font, brush, orig.X + 6, orig.Y + 6);
 							break;
 						}
@@ -407,10 +412,10 @@ namespace ClassLibraryStatika
 							Vec3D uVec3D2 = new Vec3D(sila.Smer * uVec3D);
 							Vec2D uVec2D2 = new Vec2D(uVec3D2.ToVec2D(rovina));
 							if(uVec2D2.Norm() > 0)
-							{	uVec2D2 = zvyrazneniSil * uVec2D2 / uVec2D2.Norm();
+							{	uVec2D2 = Math.Sign(sila.Hodnota) * zvyrazneniSil * uVec2D2 / uVec2D2.Norm();
 								Vec2D uVec2D = new Vec2D(uVec3D.ToVec2D(rovina));
 								uVec2D = zvyrazneniSil * uVec2D / uVec2D.Norm();
-								float d = (float)Math.Sqrt(sila.Hodnota)/2;
+								float d = (float)Math.Sqrt(Math.Abs(sila.Hodnota))/2;
 								orig = Vec2DToPoint(sila.R.ToVec2D(rovina) + 2 * d * uVec2D2);
 								end = Vec2DToPoint(sila.R.ToVec2D(rovina) - 2 * d * uVec2D2);
 								graphic.DrawLine(pen, orig, end );
@@ -437,8 +442,8 @@ namespace ClassLibraryStatika
 							if(uVec3D.ToVec2D(rovina).Norm() > 0)
 							{	Vec2D uVec2D = new Vec2D(uVec3D.ToVec2D(rovina));
 								uVec2D = zvyrazneniSil * uVec2D / uVec2D.Norm();
-								Vec2D kuVec2D = new Vec2D(-uVec2D.y, uVec2D.x);
-								float d = (float)Math.Sqrt(sila.Hodnota)/2;
+								Vec2D kuVec2D = Math.Sign(sila.Hodnota) * new Vec2D(-uVec2D.y, uVec2D.x);
+								float d = (float)Math.Sqrt(Math.Abs(sila.Hodnota))/2;
 								Point z1 = new Point();
 								orig = Vec2DToPoint(sila.R.ToVec2D(rovina) + 2 * d * kuVec2D);
 								end = Vec2DToPoint(sila.R.ToVec2D(rovina) - 2 * d * kuVec2D);

@@ -28,7 +28,7 @@ namespace ClassLibraryStatika
   
         public Profile() { }
 
-        public Profile(Tvar tv, int p1, int p2, bool rov, bool neurcitaRov, int p3, int p4, int vr = 0)
+        public Profile(Tvar tv, float p1, float p2, bool rov, bool neurcitaRov, float p3, float p4, float vr = 0)
         {
             tvar = tv; a1 = p1; b1 = p2; a2 = p3; b2 = p4; r = vr; rovnost = rov; neurcitaRovnost = neurcitaRov;
         }
@@ -103,8 +103,8 @@ namespace ClassLibraryStatika
             switch (tvar)
             {
                 case Tvar.kruh:
-                    if (rovnost) W = (float)(Math.Pow(a1, 3.0) * Math.PI) / 32f;
-                    else W = (float)(Math.Pow((a1 + (a2 - a1) * t), 3.0) * Math.PI) / 32f;
+                    if (rovnost) W = (float)(Math.Pow(a1, 3.0) * Math.PI) / 4f;
+                    else W = (float)(Math.Pow((a1 + (a2 - a1) * t), 3.0) * Math.PI) / 4f;
                     return W;
                 case Tvar.ctverec:
                     if (rovnost) W = (float)Math.Pow(a1, 3.0) / 6f;
@@ -134,8 +134,8 @@ namespace ClassLibraryStatika
             switch (tvar)
             {
                 case Tvar.kruh:
-                    if (rovnost) W = (float)(Math.Pow(a1, 3.0) * Math.PI) / 16f;
-                    else W = (float)(Math.Pow((a1 + (a2 - a1) * t), 3.0) * Math.PI) / 16f;
+                    if (rovnost) W = (float)(Math.Pow(a1, 3.0) * Math.PI) / 2f;
+                    else W = (float)(Math.Pow((a1 + (a2 - a1) * t), 3.0) * Math.PI) / 2f;
                     return W;
                 case Tvar.ctverec:
                     if (rovnost) W = (float)(Math.Sqrt(2.0) * Math.Pow(a1, 3.0) / 6.0);
