@@ -171,12 +171,12 @@ namespace ClassLibraryStatika
                                 name = curve.GetVazba(i).Name + ":Fn";
                                 if (delka > 0 && (refBod + 1) < curve.Length)
                                 {
-                                    vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, (new Vec3D(curve.GetDot(refBod), curve.GetDot(refBod + 1)).Kolmy(rovina)), (float)(1), refBod, delka, name));
+                                    vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, (new Vec3D(curve.GetDot(refBod), curve.GetDot(refBod + 1)).Kolmy(rovina)), 1.0f, refBod, delka, name));
                                 }
                                 else
                                 {
 
-                                    vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
+                                    vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, 1.0f, refBod, delka, name));
                                 }
                                 break;
                             }
@@ -185,10 +185,10 @@ namespace ClassLibraryStatika
                                 soucVazbyF += 2;
 
                                 name = curve.GetVazba(i).Name + ":Fx";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fy";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -197,10 +197,10 @@ namespace ClassLibraryStatika
                                 soucVazbyF += 2;
 
                                 name = curve.GetVazba(i).Name + ":Fn";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer.Kolmy(rovina), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer.Kolmy(rovina), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mo";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0,0,1), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0,0,1), 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -209,7 +209,7 @@ namespace ClassLibraryStatika
                                 soucVazbyF++;
 
                                 name = curve.GetVazba(i).Name + ":Fn";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -219,13 +219,13 @@ namespace ClassLibraryStatika
                                 soucVazbyF += 3;
 
                                 name = curve.GetVazba(i).Name + ":Fx";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fy";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mo";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 0, 1), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 0, 1), 1.0f, refBod, delka, name));
                                 break;
                             }
                         default: break;
@@ -240,7 +240,7 @@ namespace ClassLibraryStatika
                                 soucVazbyF++;
 
                                 name = curve.GetVazba(i).Name + ":Fn";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -249,13 +249,13 @@ namespace ClassLibraryStatika
                                 soucVazbyF += 3;
 
                                 name = curve.GetVazba(i).Name + ":Fx";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fy";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fz";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 0, 1), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 0, 1), 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -266,16 +266,16 @@ namespace ClassLibraryStatika
                                 Baze smerovaBaze = new Baze(curve.GetVazba(i).Smer);
 
                                 name = curve.GetVazba(i).Name + ":Fn1";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, smerovaBaze.eY, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, smerovaBaze.eY, 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fn2";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, smerovaBaze.eZ, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, smerovaBaze.eZ, 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mn1";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, smerovaBaze.eY, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, smerovaBaze.eY, 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mn2";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, smerovaBaze.eZ, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, smerovaBaze.eZ, 1.0f, refBod, delka, name));
 
 
                                 break;
@@ -285,7 +285,7 @@ namespace ClassLibraryStatika
                                 soucVazbyF++;
 
                                 name = curve.GetVazba(i).Name + ":Fn";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, curve.GetVazba(i).Smer, 1.0f, refBod, delka, name));
 
                                 break;
                             }
@@ -295,22 +295,22 @@ namespace ClassLibraryStatika
                                 soucVazbyF += 6;
 
                                 name = curve.GetVazba(i).Name + ":Fx";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(1, 0, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fy";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 1, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Fz";
-                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 0, 1), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.F, curve.GetVazba(i).R, new Vec3D(0, 0, 1), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mx";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(1, 0, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(1, 0, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":My";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 1, 0), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 1, 0), 1.0f, refBod, delka, name));
 
                                 name = curve.GetVazba(i).Name + ":Mz";
-                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 0, 1), (float)(1.0), refBod, (float)(delka), name));
+                                vazSily.Add(new Sila(Sila.Typ.Mo, curve.GetVazba(i).R, new Vec3D(0, 0, 1), 1.0f, refBod, delka, name));
 
 
                                 break;
@@ -593,7 +593,6 @@ namespace ClassLibraryStatika
             Profile profTemp = deleni[0].Profil;
             float minT = 0;
 
-            new Vec3D(curve.GetDot(0), curve.GetDot(1));
             for (int i = 0; i < deleni.Count - 1; i++)
             {
                 minT = deleni[i].T;
@@ -604,8 +603,8 @@ namespace ClassLibraryStatika
                 }
 
                 
-                float deltaA = (float)((float)(profTemp.a2) - profTemp.a1);
-                float deltaB = (float)((float)(profTemp.b2) - profTemp.b1);
+                float deltaA = profTemp.a2 - profTemp.a1;
+                float deltaB = profTemp.b2 - profTemp.b1;
                 float maxT;
                 if (deleni[i + 1].GetTyp == BodDel.Typ.Zlom)
                 {
@@ -928,7 +927,6 @@ namespace ClassLibraryStatika
             Vec2D left;
             Vec2D temp;
             left = new Vec2D();
-            Font mydriver = new Font("Arial", 16);
             if (deleni.Count > 0)
             {
                 iObr = 0;
@@ -953,17 +951,17 @@ namespace ClassLibraryStatika
 
                         switch (iObr)
                         {
-                            case 0: graphic.DrawString("Normálová síla:", mydriver, brush, point1);
+                            case 0: graphic.DrawString("Normálová síla:", font, brush, point1);
                                 break;
-                            case 1: graphic.DrawString("Normálové napětí(zvětšení: " + String.Format("{0,3:0.0}", zvNapN / maxZvet) + " x):", mydriver, brush, point1);
+                            case 1: graphic.DrawString("Normálové napětí(zvětšení: " + String.Format("{0,3:0.0}", zvNapN / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 2: graphic.DrawString("Posouvající síla:", mydriver, brush, point1);
+                            case 2: graphic.DrawString("Posouvající síla:", font, brush, point1);
                                 break;
-                            case 3: graphic.DrawString("Smykové napětí(zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", mydriver, brush, point1);
+                            case 3: graphic.DrawString("Smykové napětí(zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 4: graphic.DrawString("Ohybový moment:", mydriver, brush, point1);
+                            case 4: graphic.DrawString("Ohybový moment:", font, brush, point1);
                                 break;
-                            case 5: graphic.DrawString("Ohybové napětí(zvětšení: " + String.Format("{0,3:0.0}",zvNapM/maxZvet) + " x):", mydriver, brush, point1);
+                            case 5: graphic.DrawString("Ohybové napětí(zvětšení: " + String.Format("{0,3:0.0}",zvNapM/maxZvet) + " x):", font, brush, point1);
                                 break;
 
 
@@ -974,29 +972,29 @@ namespace ClassLibraryStatika
                     {
                         switch (iObr)
                         {
-                            case 0: graphic.DrawString("Normálová síla N:", mydriver, brush, point1);
+                            case 0: graphic.DrawString("Normálová síla N:", font, brush, point1);
                                 break;
-                            case 1: graphic.DrawString("Normálové napětí (zvětšení: " + String.Format("{0,3:0.0}", zvNapN / maxZvet) + " x):", mydriver, brush, point1);
+                            case 1: graphic.DrawString("Normálové napětí (zvětšení: " + String.Format("{0,3:0.0}", zvNapN / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 2: graphic.DrawString("Posouvající síla Ty:", mydriver, brush, point1);
+                            case 2: graphic.DrawString("Posouvající síla Ty:", font, brush, point1);
                                 break;
-                            case 3: graphic.DrawString("Smykové napětí ve směru y (zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", mydriver, brush, point1);
+                            case 3: graphic.DrawString("Smykové napětí ve směru y (zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 4: graphic.DrawString("Posouvající síla Tz:", mydriver, brush, point1);
+                            case 4: graphic.DrawString("Posouvající síla Tz:", font, brush, point1);
                                 break;
-                            case 5: graphic.DrawString("Smykové napětí ve směru z (zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", mydriver, brush, point1);
+                            case 5: graphic.DrawString("Smykové napětí ve směru z (zvětšení: " + String.Format("{0,3:0.0}", zvNapT / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 6: graphic.DrawString("Ohybový moment My:", mydriver, brush, point1);
+                            case 6: graphic.DrawString("Ohybový moment My:", font, brush, point1);
                                 break;
-                            case 7: graphic.DrawString("Ohybové napětí kolem osy y (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", mydriver, brush, point1);
+                            case 7: graphic.DrawString("Ohybové napětí kolem osy y (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 8: graphic.DrawString("Ohybový moment Mz:", mydriver, brush, point1);
+                            case 8: graphic.DrawString("Ohybový moment Mz:", font, brush, point1);
                                 break;
-                            case 9: graphic.DrawString("Ohybové napětí kolem osy z (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", mydriver, brush, point1);
+                            case 9: graphic.DrawString("Ohybové napětí kolem osy z (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", font, brush, point1);
                                 break;
-                            case 10: graphic.DrawString("Kroutící moment Mk:", mydriver, brush, point1);
+                            case 10: graphic.DrawString("Kroutící moment Mk:", font, brush, point1);
                                 break;
-                            case 11: graphic.DrawString("Napětí od krutu (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", mydriver, brush, point1);
+                            case 11: graphic.DrawString("Napětí od krutu (zvětšení: " + String.Format("{0,3:0.0}", zvNapM / maxZvet) + " x):", font, brush, point1);
                                 break;
                         }
                     }
@@ -1605,16 +1603,16 @@ namespace ClassLibraryStatika
                 switch (typNapeti)
                 {
                     case 1://N
-                        temp = temp / prof.CalcS((float)j / pocetV);
+                        temp = temp / prof.CalcS(j / pocetV);
                         break;
                     case 2://T
-                        temp = temp / prof.CalcSmik((float)j / pocetV, prubehVOse);
+                        temp = temp / prof.CalcSmik(j / pocetV, prubehVOse);
                         break;
                     case 3://Mo
-                        temp = temp / prof.CalcWo((float)j / pocetV, prubehVOse);
+                        temp = temp / prof.CalcWo(j / pocetV, prubehVOse);
                         break;
                     case 4://Mk
-                        temp = temp / prof.CalcWk((float)j / pocetV, prubehVOse);
+                        temp = temp / prof.CalcWk(j / pocetV, prubehVOse);
                         break;
                 }
 
