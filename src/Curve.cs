@@ -218,7 +218,7 @@ namespace ClassLibraryStatika
         }
 
         //Metody:
-        //1] Input/Output methods
+        //Input/Output methods
         public void Save(String fName)
         {
             TextWriter tw = null;
@@ -387,7 +387,7 @@ namespace ClassLibraryStatika
             tw.Close();
         }
 
-        //2] Selection via mouse methods
+        //Selection via mouse methods
 
         //Bod:
         public bool OznacBod(Vec2D mouse, Vec2D osy, int rovina)
@@ -396,14 +396,13 @@ namespace ClassLibraryStatika
             if (oznacovatBod)
             {
                 float pomD;
-                float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+                float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
                 int skIndx = 0;           //index bodu, který je mouse nejblíže
                 Vec2D pomVec1;
                 for (int i = 0; i < segments.Count; i++)
                 {
                     pomVec1 = new Vec2D(segments[i].Dot.ToVec2D(rovina));
-                    pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                    pomD = pomUsD;
+                    pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                     if (pomD < vsD)
                     {
                         vsD = pomD;
@@ -495,7 +494,7 @@ namespace ClassLibraryStatika
                     Vec3D stred, smer, normala;
                     float delka = 0.0f;
                     Vec2D A, B, ABvec, AOvec;
-                    float vsT, pomUsD;
+                    float vsT;
                     stred = 0.5f * new Vec3D(segments[koty[i].A].Dot, segments[koty[i].B].Dot) + segments[koty[i].A].Dot;
                     smer = new Vec3D(0.0f, 0.0f, 0.0f);
                     normala = new Vec3D(0.0f, 0.0f, 0.0f);
@@ -537,9 +536,7 @@ namespace ClassLibraryStatika
                     if (vsT > 1)
                     { vsT = 1; }
 
-                    pomUsD = new Vec2D(vsT * ABvec, AOvec).Norm();
-
-                    pomD = pomUsD;
+                    pomD = new Vec2D(vsT * ABvec, AOvec).Norm();
 
                     if (pomD < vsD)
                     {
@@ -575,14 +572,13 @@ namespace ClassLibraryStatika
             if (oznacovatVazbu)
             {
                 float pomD;
-                float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+                float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
                 int skIndx = 0;           //index bodu, který je mouse nejblíže
                 Vec2D pomVec1;
                 for (int i = 0; i < vazby.Count; i++)
                 {
                     pomVec1 = new Vec2D(vazby[i].R.ToVec2D(rovina));
-                    pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                    pomD = pomUsD;
+                    pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                     if (pomD < vsD)
                     {
                         vsD = pomD;
@@ -614,14 +610,13 @@ namespace ClassLibraryStatika
             if (oznacovatSilu)
             {
                 float pomD;
-                float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+                float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
                 int skIndx = 0;           //index bodu, který je mouse nejblíže
                 Vec2D pomVec1;
                 for (int i = 0; i < sily.Count; i++)
                 {
                     pomVec1 = new Vec2D(sily[i].R.ToVec2D(rovina));
-                    pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                    pomD = pomUsD;
+                    pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                     if (pomD < vsD)
                     {
                         vsD = pomD;
@@ -652,14 +647,13 @@ namespace ClassLibraryStatika
             if (oznacovatSilu)
             {
                 float pomD;
-                float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+                float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
                 int skIndx = 0;           //index bodu, který je mouse nejblíže
                 Vec2D pomVec1;
                 for (int i = 0; i < sily.Count; i++)
                 {
                     pomVec1 = new Vec2D((sily[i].R - (zvSil * sily[i].Hodnota)*sily[i].Smer).ToVec2D(rovina));
-                    pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                    pomD = pomUsD;
+                    pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                     if (pomD < vsD)
                     {
                         vsD = pomD;
@@ -685,20 +679,16 @@ namespace ClassLibraryStatika
             return vybrano;
         }
 
-        //3] Polomouse interactions:
-
-        //OznacCaId
         public int GetIndexOznacBod(Vec2D mouse, Vec2D osy, int rovina)
         {
             float pomD;
-            float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+            float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
             int skIndx = 0;           //index bodu, který je mouse nejblíže
             Vec2D pomVec1;
             for (int i = 0; i < segments.Count; i++)
             {
                 pomVec1 = new Vec2D(segments[i].Dot.ToVec2D(rovina));
-                pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                pomD = pomUsD;
+                pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                 if (pomD < vsD)
                 {
                     vsD = pomD;
@@ -715,7 +705,7 @@ namespace ClassLibraryStatika
             for (int i = 0; i < koty.Count; i++)
             {
                 Vec3D stred, smer, normala;
-                float delka = 0.0f, pomUsD;
+                float delka = 0.0f;
                 Vec2D A, B, ABvec, AOvec;
                 float vsT;
                 stred = 0.5f * new Vec3D(segments[koty[i].A].Dot, segments[koty[i].B].Dot) + segments[koty[i].A].Dot;
@@ -760,9 +750,7 @@ namespace ClassLibraryStatika
                 if (vsT > 1)
                 { vsT = 1; }
 
-                pomUsD = new Vec2D(vsT * ABvec, AOvec).Norm();
-
-                pomD = pomUsD;
+                pomD = new Vec2D(vsT * ABvec, AOvec).Norm();
 
                 if (pomD < vsD)
                 {
@@ -775,14 +763,13 @@ namespace ClassLibraryStatika
         public int GetIndexOznacVazba(Vec2D mouse, Vec2D osy, int rovina)
         {
             float pomD;
-            float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+            float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
             int skIndx = 0;           //index bodu, který je mouse nejblíže
             Vec2D pomVec1;
             for (int i = 0; i < vazby.Count; i++)
             {
                 pomVec1 = new Vec2D(vazby[i].R.ToVec2D(rovina));
-                pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                pomD = pomUsD;
+                pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                 if (pomD < vsD)
                 {
                     vsD = pomD;
@@ -794,14 +781,13 @@ namespace ClassLibraryStatika
         public int GetIndexOznacSila(Vec2D mouse, Vec2D osy, int rovina)
         {
             float pomD;
-            float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+            float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
             int skIndx = 0;           //index bodu, který je mouse nejblíže
             Vec2D pomVec1;
             for (int i = 0; i < sily.Count; i++)
             {
                 pomVec1 = new Vec2D(sily[i].R.ToVec2D(rovina));
-                pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                pomD = pomUsD;
+                pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                 if (pomD < vsD)
                 {
                     vsD = pomD;
@@ -813,14 +799,13 @@ namespace ClassLibraryStatika
         public int GetIndexOznacSilaSmer(Vec2D mouse, Vec2D osy, int rovina, float zvSil)
         {
             float pomD;
-            float vsD = 2.0f, pomUsD;           //vsD je vzdalenost v se hledá nejmenší
+            float vsD = 2.0f;           //vsD je vzdalenost v se hledá nejmenší
             int skIndx = 0;           //index bodu, který je mouse nejblíže
             Vec2D pomVec1;
             for (int i = 0; i < sily.Count; i++)
             {
                 pomVec1 = new Vec2D((sily[i].R - (zvSil * sily[i].Hodnota) * sily[i].Smer).ToVec2D(rovina));
-                pomUsD = (float)Math.Pow((float)(mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((float)(mouse.y - pomVec1.y) / osy.y, 2);
-                pomD = pomUsD;
+                pomD = (float)Math.Pow((mouse.x - pomVec1.x) / osy.x, 2) + (float)Math.Pow((mouse.y - pomVec1.y) / osy.y, 2);
                 if (pomD < vsD)
                 {
                     vsD = pomD;
@@ -1019,75 +1004,75 @@ namespace ClassLibraryStatika
         {
             foreach (Sila sila in sily)
             {
-                Vec3D smerePraveneho;
+                Vec3D smerUsecky;
                 int a = sila.refBod;
                 if (a + 1 < segments.Count)
                 {
-                    smerePraveneho = new Vec3D(segments[a].Dot, segments[a + 1].Dot);
+                    smerUsecky = new Vec3D(segments[a].Dot, segments[a + 1].Dot);
                 }
                 else
                 {
-                    smerePraveneho = new Vec3D(0.0f, 0.0f, 0.0f);
+                    smerUsecky = new Vec3D(0.0f, 0.0f, 0.0f);
                 }
-                sila.R = sila.tParam * smerePraveneho + segments[a].Dot;
-                if(sila.Kolma && smerePraveneho.Norm()>0)
+                sila.R = sila.tParam * smerUsecky + segments[a].Dot;
+                if(sila.Kolma && smerUsecky.Norm()>0)
                 {
                     float skalarniSoucin;
-                    skalarniSoucin = sila.Smer.Scalar(smerePraveneho / smerePraveneho.Norm());
-                    skalarniSoucin = skalarniSoucin / smerePraveneho.Norm();
-                    sila.Smer = sila.Smer - skalarniSoucin * smerePraveneho;
+                    skalarniSoucin = sila.Smer.Scalar(smerUsecky / smerUsecky.Norm());
+                    skalarniSoucin = skalarniSoucin / smerUsecky.Norm();
+                    sila.Smer = sila.Smer - skalarniSoucin * smerUsecky;
                     if(sila.Smer.Norm()>0)
                     {
                         sila.Smer = sila.Smer / sila.Smer.Norm();
                     }
                     else
                     {
-                        sila.Smer = sila.Smer - skalarniSoucin * smerePraveneho;
+                        sila.Smer = sila.Smer - skalarniSoucin * smerUsecky;
                         sila.Smer = sila.Smer / sila.Smer.Norm();
                     }
                 }
-                if(sila.typ == Sila.Typ.Mk && smerePraveneho.Norm() > 0)
+                if(sila.typ == Sila.Typ.Mk && smerUsecky.Norm() > 0)
                 {
-                    sila.Smer = smerePraveneho / smerePraveneho.Norm();
+                    sila.Smer = smerUsecky / smerUsecky.Norm();
                 }
             }
         }
         public void PrepocetPolohySil(int tIndex)
         {
-            Vec3D smerePraveneho;
+            Vec3D smerUsecky;
             int a = sily[tIndex].refBod;
             if (a + 1 < segments.Count)
             {
-                smerePraveneho = new Vec3D(segments[a].Dot, segments[a + 1].Dot);
+                smerUsecky = new Vec3D(segments[a].Dot, segments[a + 1].Dot);
             }
             else
             {
-                smerePraveneho = new Vec3D(0.0f, 0.0f, 0.0f);
+                smerUsecky = new Vec3D(0.0f, 0.0f, 0.0f);
             }
-            sily[tIndex].R = sily[tIndex].tParam * smerePraveneho + segments[a].Dot;
-            if (sily[tIndex].Kolma && smerePraveneho.Norm() > 0)
+            sily[tIndex].R = sily[tIndex].tParam * smerUsecky + segments[a].Dot;
+            if (sily[tIndex].Kolma && smerUsecky.Norm() > 0)
             {
                 float skalarniSoucin;
-                skalarniSoucin = sily[tIndex].Smer.Scalar(smerePraveneho / smerePraveneho.Norm());
-                skalarniSoucin = skalarniSoucin / smerePraveneho.Norm();
-                sily[tIndex].Smer = sily[tIndex].Smer - skalarniSoucin * smerePraveneho;
+                skalarniSoucin = sily[tIndex].Smer.Scalar(smerUsecky / smerUsecky.Norm());
+                skalarniSoucin = skalarniSoucin / smerUsecky.Norm();
+                sily[tIndex].Smer = sily[tIndex].Smer - skalarniSoucin * smerUsecky;
                 if (sily[tIndex].Smer.Norm() > 0)
                 {
                     sily[tIndex].Smer = sily[tIndex].Smer / sily[tIndex].Smer.Norm();
                 }
                 else
                 {
-                    sily[tIndex].Smer = sily[tIndex].Smer - skalarniSoucin * smerePraveneho;
+                    sily[tIndex].Smer = sily[tIndex].Smer - skalarniSoucin * smerUsecky;
                     sily[tIndex].Smer = sily[tIndex].Smer / sily[tIndex].Smer.Norm();
                 }
             }
-            if(sily[tIndex].typ == Sila.Typ.Mk && smerePraveneho.Norm() > 0)
+            if(sily[tIndex].typ == Sila.Typ.Mk && smerUsecky.Norm() > 0)
             {
-                sily[tIndex].Smer = smerePraveneho / smerePraveneho.Norm();
+                sily[tIndex].Smer = smerUsecky / smerUsecky.Norm();
             }
         }
 
-        //4] UmistiObjekt
+        //UmistiObjekt
         //AddSegment
         public void AddSegment(Vec3D vec3D, Profile profil)
         {
@@ -1163,7 +1148,7 @@ namespace ClassLibraryStatika
                             }
                             else
                             { 
-                                sily[j].refBod = sily[j].refBod = i; 
+                                sily[j].refBod = i; 
                                 sily[j].tParam = (sily[j].tParam - tNoveho) / (1.0f - tNoveho);
                             }
                         }
@@ -1177,7 +1162,7 @@ namespace ClassLibraryStatika
                             Vec3D delkaD = new Vec3D(segments[i - 1].Dot, segments[i].Dot);
                             if (vazby[j].delka > delkaD.Norm())
                             { 
-                                vazby[j].refBod = vazby[j].refBod = i;
+                                vazby[j].refBod = i;
                                 vazby[j].delka = vazby[j].delka - delkaD.Norm();
                             }
                         }
@@ -1645,7 +1630,7 @@ namespace ClassLibraryStatika
             SilyRename();
         }
 
-        //5] Delete
+        //Delete
         public void Delete()
         {
             for (int i = 0; i < vazby.Count; i++)
@@ -1884,7 +1869,7 @@ namespace ClassLibraryStatika
             }
         }
 
-        //7] Edit
+        //Edit
         public Profile GetProfil(Profile prof)
         {
             if (oznacenychBodu > 0 || oznacenychUsecek > 0)
@@ -2064,7 +2049,7 @@ namespace ClassLibraryStatika
             }
         }
 
-        //8] Gets and sets
+        //Gets and sets
         public int Length
         {
             get
