@@ -375,7 +375,6 @@ namespace ClassLibraryStatika
 				}
 			}
 			{	//sily a momenty
-				i=0;
 				for(i=0; i<curve.PocSil; i++)
 				{	Sila sila = curve.GetSila(i);
 					if(sila.Oznacena) pen.Color = Color.FromName("Blue");

@@ -343,11 +343,11 @@ namespace ClassLibraryStatika
                     if (ii > 0)
                     {
                         
-                        brush.Color = Color.FromArgb((byte)(255 * ii), (byte)(0 * ii), (byte)(0 * ii));
+                        brush.Color = Color.FromArgb((byte)(255 * ii), 0, 0);
                     }
                     else
                     {
-                        brush.Color = Color.FromArgb((byte)(0  * -ii), (byte)(255 * -ii), (byte)(0 * -ii));
+                        brush.Color = Color.FromArgb(0, (byte)(255 * -ii), 0);
                     }
                     Point p1 = Vec3DToPoint(e.V1);
                     Point p2 = Vec3DToPoint(e.V2);

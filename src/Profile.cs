@@ -58,8 +58,8 @@ namespace ClassLibraryStatika
             switch (tvar)
             {
                 case Tvar.kruh:
-                    if (rovnost) S = a1 * a1 * 3.1415927f;
-                    else S = (float)Math.Pow((a1 + (a2 - a1) * t), 2.0) * 3.1415927f;
+                    if (rovnost) S = a1 * a1 * (float)Math.PI;
+                    else S = (float)Math.Pow((a1 + (a2 - a1) * t), 2.0) * (float)Math.PI;
                     return S;
                 case Tvar.ctverec:
                     if (rovnost) S = a1 * a1;
@@ -79,8 +79,8 @@ namespace ClassLibraryStatika
             switch (tvar)
             {
                 case Tvar.kruh:
-                    if (rovnost) S = a1 * a1 * 3.1415927f;
-                    else S = (float)Math.Pow((a1 + (a2 - a1) * t), 2.0) * 3.1415927f;
+                    if (rovnost) S = a1 * a1 * (float)Math.PI;
+                    else S = (float)Math.Pow((a1 + (a2 - a1) * t), 2.0) * (float)Math.PI;
                     return 3.0f * S / 4.0f;
                 case Tvar.ctverec:
                     if (rovnost) S = a1 * a1;

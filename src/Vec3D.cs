@@ -74,7 +74,7 @@ namespace ClassLibraryStatika
         }
         public Vec3D Kolmy(int rovina)
         {
-           float a =  new Vec3D(x, y, z).Norm();
+           float a = Norm();
             if (a != 0)
             {
                 switch (rovina)
