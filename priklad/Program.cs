@@ -70,7 +70,8 @@ namespace Priklad
             pohled.Rotace(1, 0.5f);
             pohled.Rotace(2, 0.4f);
             Bitmap obraz3D = new Bitmap(1000, 500);
-            new Graf3D(new Vec2D(1000, 500), new Vec2D(200, 100), pohled, Graphics.FromImage(obraz3D), curve, curve.SoucastJe2D).Paint();
+            using (Graf3D graf3D = new Graf3D(new Vec2D(1000, 500), new Vec2D(200, 100), pohled, Graphics.FromImage(obraz3D), curve, curve.SoucastJe2D))
+                graf3D.Paint();
             obraz3D.Save(Path.Combine(slozka, "graf3d.png"), ImageFormat.Png);
 
             // sest pasu prubehu rovinne soucasti: N, napeti N, T, napeti T, M, napeti M

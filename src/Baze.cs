@@ -70,7 +70,7 @@ namespace ClassLibraryStatika
             float granice = 0.01F;
             eX = new Vec3D(vec3D);
             eX /= eX.Norm();
-            eZ = new Vec3D(vec3D * (new Vec3D(0, 1, 0)));
+            eZ = new Vec3D(eX * (new Vec3D(0, 1, 0)));
             if (eZ.Norm() < granice)
             {
                 eZ = new Vec3D(0, 0, 1);
@@ -95,7 +95,7 @@ namespace ClassLibraryStatika
             float granice =0.01F;
             eX = new Vec3D(vec3D);
             eX /= eX.Norm();
-            eZ = new Vec3D(vec3D * (new Vec3D(0, 1, 0)));
+            eZ = new Vec3D(eX * (new Vec3D(0, 1, 0)));
             if(eZ.Norm()< granice)
             {
                 eZ = new Vec3D(0, 0, 1);

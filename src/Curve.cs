@@ -61,7 +61,7 @@ namespace ClassLibraryStatika
 
         public Curve(String fName)      //string constructor
         {
-            StreamReader streamReader = new StreamReader(fName);
+            TextReader streamReader = new StringReader(File.ReadAllText(fName));
             soucastJe2D = Boolean.Parse(streamReader.ReadLine());
             segments = new List<Segment>();
             length = Int32.Parse(streamReader.ReadLine());
@@ -222,7 +222,7 @@ namespace ClassLibraryStatika
         public void Save(String fName)
         {
             TextWriter tw = null;
-            tw = new StreamWriter(fName, false);
+            tw = new StringWriter();
             tw.WriteLine(soucastJe2D.ToString());
 
             int pocSegmentu = Length;
@@ -384,6 +384,7 @@ namespace ClassLibraryStatika
                 tw.WriteLine(koty[i].Posun);
                 tw.WriteLine();
             }
+            File.WriteAllText(fName, tw.ToString());
             tw.Close();
         }
 
@@ -1126,7 +1127,7 @@ namespace ClassLibraryStatika
             if (oznacenychBodu == 0 && oznacenychUsecek == 1)
             {
                 int i = 1;
-                while (!segments[i].JeOznacenaUsecka && i < segments.Count)
+                while (i < segments.Count && !segments[i].JeOznacenaUsecka)
                 { i++; }
                 if (i < segments.Count)
                 {

@@ -159,7 +159,7 @@ namespace ClassLibraryStatika
 					default:graphic.DrawString("Y", font, brush, orig.X, orig.Y+40);
 							break;
 				}
-				for(rr=1-k; rr<k-1; rr++)
+				for(rr=1-k; rr<k; rr++)
 				{	orig = Vec2DToPoint(0, rr*count);
 					end = orig;
 					orig.X += 4;
@@ -303,6 +303,7 @@ namespace ClassLibraryStatika
 								{	uVec3DBod = new Vec3D(curve.GetDot(kota.A), curve.GetDot(kota.B));
 									uVec3DBod[rovina] = 0;
 									dlzka = uVec3DBod.Norm();
+									if(dlzka == 0) break;
 									uVec3DBod /= dlzka;
 									uVec3DSmer = new Vec3D(0,0,0);
 									uVec3DSmer[rovina] = 1;

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace ClassLibraryStatika
 {
-    public class Graf3D
+    public class Graf3D : IDisposable
     {
         Vec2D winSize;
         Vec2D size;
@@ -386,6 +386,12 @@ namespace ClassLibraryStatika
                                     (int)(winSize.y - winSize.y * (vec.y + zero.y) / size.y));
                     return p;
             }
+        }
+        public void Dispose()
+        {
+            pen.Dispose();
+            font.Dispose();
+            brush.Dispose();
         }
     }
     public class ElementComparer : System.Collections.Generic.IComparer<Element>

@@ -1319,7 +1319,7 @@ namespace ClassLibraryStatika
                     graphic.DrawString("Y", font, brush, point1.X, point1.Y + 40);
                     break;
             }
-            for (i = -pocetdeleni+1; i < pocetdeleni-1; i++)
+            for (i = -pocetdeleni+1; i < pocetdeleni; i++)
             {
                 point1 = Vec2DToPoint(0, i * deleni);
                 point2 = point1;

@@ -32,6 +32,9 @@ namespace ClassLibraryStatika.Tests
             }
             Assert.Equal(Color.Black.ToArgb(), s.Obraz.GetPixel(s.Bod(75, 0).X, s.Bod(75, 0).Y).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), s.Obraz.GetPixel(s.Bod(100, 30).X, s.Bod(100, 30).Y).ToArgb());
+            // drobne dilky svisle osy po 2 jednotkach nahore i dole az do 48
+            foreach (int y in new[] { 48, -48 })
+                Assert.Equal(Color.Black.ToArgb(), s.Obraz.GetPixel(s.Bod(0, 0).X + 3, s.Bod(0, y).Y).ToArgb());
         }
 
         [Fact]
@@ -119,6 +122,26 @@ namespace ClassLibraryStatika.Tests
             Stavba s = new Stavba().Cara(0, 0, 100, 0, 50, 50);
             s.Kota(7, 30, 100, 0, 50, 50, 75, 70);
             BodJe(s.Krivka, 2, 70, 50);
+        }
+
+        [Fact]
+        public void KotaDelkyKolmaNaRovinuPohleduSeKresliVBode()
+        {
+            Stavba s = new Stavba(false, 2).Cara(0, 0, 0, 40);
+            s.Kota(8, 40, 0, 0, 0, 40, 30, 20);
+            s.Graf.Rovina = 3;
+            s.Graf.Paint();
+            Point p = s.Bod(0, 0);
+            int blizko = 0, daleko = 0;
+            for (int x = 0; x < 1000; x++)
+                for (int y = 0; y < 500; y++)
+                    if (s.Obraz.GetPixel(x, y).ToArgb() == Color.Magenta.ToArgb())
+                    {
+                        if (System.Math.Abs(x - p.X) < 40 && System.Math.Abs(y - p.Y) < 40) blizko++;
+                        else daleko++;
+                    }
+            Assert.True(blizko > 0);
+            Assert.Equal(0, daleko);
         }
 
         [Fact]

@@ -38,5 +38,19 @@ namespace ClassLibraryStatika.Tests
             Assert.True(tenka > 500, "plocha " + tenka);
             Assert.True(silna > tenka + 500, tenka + " < " + silna);
         }
+
+        [Fact]
+        public void BazeKratkehoUsekuJeOrtonormalni()
+        {
+            // usek kratsi nez 0.01, ktery nelezi v ose Y
+            Vec3D usek = new Vec3D(0.003f, 0, 0.004f);
+            Baze pohled = new Baze(new Vec3D(1, 0, 0), new Vec3D(0, 1, 0), new Vec3D(0, 0, 1));
+            foreach (Baze b in new[] { new Baze(usek), new Baze(usek, pohled) })
+            {
+                Assert.Equal(0f, b.eX.Scalar(b.eZ), 4);
+                Assert.Equal(0f, b.eX.Scalar(b.eY), 4);
+                Assert.Equal(1f, b.eY.Norm(), 4);
+            }
+        }
     }
 }

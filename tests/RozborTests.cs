@@ -105,6 +105,9 @@ namespace ClassLibraryStatika.Tests
             Assert.Equal(0, Prubeh(obraz, 2, 75)[0]);
             Assert.InRange(Prubeh(obraz, 4, 50)[0], 29, 31);
             Assert.InRange(Prubeh(obraz, 4, 25)[0], 14, 16);
+            // drobne dilky svisle osy pasu 0 (osa v pixelu 60) nahore i dole az do 48
+            Assert.Equal(Color.Black.ToArgb(), obraz.GetPixel(63, 1).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), obraz.GetPixel(63, 98).ToArgb());
         }
 
         [Fact]

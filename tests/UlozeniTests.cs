@@ -48,5 +48,18 @@ namespace ClassLibraryStatika.Tests
             Assert.Equal(3, b.GetKota(0).B);
             Assert.Equal(60f, b.GetKota(0).Hodnota);
         }
+
+        [Fact]
+        public void PoChybnemNacteniLzeSouborPrepsat()
+        {
+            string soubor = Path.GetTempFileName();
+            File.WriteAllText(soubor, "True\nxx\n");
+            Stavba s = new Stavba().Cara(0, 0, 100, 0);
+            Assert.Throws<System.FormatException>(() => s.Graf.Load(soubor));
+            s.Graf.Save(soubor);
+            s.Graf.Load(soubor);
+            File.Delete(soubor);
+            Assert.Equal(2, s.Krivka.Length);
+        }
     }
 }
